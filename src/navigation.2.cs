@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class navigation : MonoBehaviour {
+    /// <summary>
+    /// Loads by name; the scene must be listed in build settings.
+    /// </summary>
+    public void GantiScene(string scene_name)
+    {
+        SceneManager.LoadScene(scene_name);
+    }
+
+    public void Keluar()
+    {
+        Application.Quit();
+    }
+}
