@@ -56,7 +56,7 @@ void Touch(string tag)
         hero.SendMessage("OnTriggerEnter2D", thing.GetComponent<Collider2D>());
         thing.SendMessage("OnTriggerEnter2D", hero.GetComponent<Collider2D>());
     }
-    else if (tag != "senjata")
+    else if (triggers.All(t => t.tag != tag))
     {
         body.velocity = new Vector2(body.velocity.x, 0);
         hero.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = new GameObject { tag = tag } });
