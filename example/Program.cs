@@ -1,5 +1,5 @@
-// Plays the engine's part: builds a level's objects, then turns each line of standard input into a
-// frame, a touch or a menu button, and prints what the game's scripts did.
+// Plays the engine's part: builds a level, turns each input line into a frame, a touch or a menu
+// button, and prints what the scripts did.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -9,7 +9,6 @@ var hero = Make<player>("player");
 var body = hero.AddComponent<Rigidbody2D>();
 var anim = hero.AddComponent<Animator>();
 var script = hero.GetComponent<player>();
-script.speed = 5;
 script.jumpforce = 7;
 script.textscore = new GameObject().AddComponent<Text>();
 var pickups = new[] { Make<senjata>("senjata"), Make<senjata>("senjata"), Make<senjata>("senjata") };

@@ -83,7 +83,7 @@ public class player : MonoBehaviour
         }
         else if (moveinput1 == 0)
         {
-            anim.SetBool("isJumping", false);
+            anim.SetBool("isJumping", !onFloor);
         }
         
     }
@@ -106,7 +106,7 @@ public class player : MonoBehaviour
             facingRight = false;
         }
 
-        if (((facingRight) && (localScale.x < 0)) || ((facingRight) && (localScale.x > 0)))
+        if (((facingRight) && (localScale.x < 0)) || ((!facingRight) && (localScale.x > 0)))
         {
             localScale.x *= -1;
             return;

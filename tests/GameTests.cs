@@ -54,6 +54,9 @@ public class GameTests
         Assert.Equal((5f, 0f, 0f, true), Frame(1));
         Assert.Equal((-5f, 0f, 180f, true), Frame(-1));
         Assert.Equal((0f, 0f, 180f, false), Frame(0));
+        Frame(1);
+        Frame(1);
+        Assert.Equal(1, hero.transform.localScale.x);
     }
 
     [Fact]

@@ -68,7 +68,7 @@ namespace UnityEngine
 
     public class Transform
     {
-        public Vector3 localScale, eulerAngles;
+        public Vector3 localScale = new(1, 1, 1), eulerAngles;
     }
 
     public struct Vector2
