@@ -5,7 +5,7 @@ public class player : MonoBehaviour
 {
     private Rigidbody2D rb;
     private float moveinput;
-    private float moveinput1;
+    private float moveinputY;
     public float speed;
     public float jumpforce;
     public float JumpHeight;
@@ -35,10 +35,10 @@ public class player : MonoBehaviour
         dirx = Input.GetAxisRaw("Horizontal") * moveSpeed;
 
         moveinput = Input.GetAxis("Horizontal");
-        moveinput1 = Input.GetAxis("Vertical");
+        moveinputY = Input.GetAxis("Vertical");
 
         rb.velocity = new Vector2(moveinput * speed, rb.velocity.y);
-        rb.velocity = new Vector2(moveinput1 * speed, rb.velocity.y);
+        rb.velocity = new Vector2(moveinputY * speed, rb.velocity.y);
 
         if (moveinput < 0)
         {
@@ -69,19 +69,19 @@ public class player : MonoBehaviour
 
         }
 
-        if (moveinput1 < 0)
+        if (moveinputY < 0)
         {
             transform.eulerAngles = new Vector3(0, 180, 0);
             anim.SetBool("isJumping", true);
 
         }
-        else if (moveinput1 > 0)
+        else if (moveinputY > 0)
         {
             transform.eulerAngles = new Vector3(0, 0, 0);
             anim.SetBool("isJumping", true);
 
         }
-        else if (moveinput1 == 0)
+        else if (moveinputY == 0)
         {
             anim.SetBool("isJumping", !onFloor);
         }
